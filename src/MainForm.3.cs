@@ -570,6 +570,7 @@ namespace ClientProgrammingSoftwave
 
 			dt_SMS.Rows.Clear();
 			listScanListName.Clear();
+			listScanListName.Add("ScanList 1");
 			listScanListMember.Clear();
 			listScanListMemberDataTableAdd();
 		}

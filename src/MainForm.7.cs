@@ -734,5 +734,10 @@ namespace ClientProgrammingSoftwave
 			textBox_ChangePassword.Enabled = checkBox_ChangePasswordEn.Checked;
 			button_DisplayPassword.Enabled = checkBox_ChangePasswordEn.Checked;
 		}
+
+		private void textBox_ChangePassword_Leave(object sender, EventArgs e)
+		{
+			dtDeviceInfo.Rows[0]["ChangePassword"] = textBox_ChangePassword.Text;
+		}
 	}
 }

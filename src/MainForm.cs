@@ -32,6 +32,13 @@ namespace ClientProgrammingSoftwave
         /// A single limit of 16 characters shared by every text box that uses it.
         /// </summary>
         public const int INPUT_MAX_LENGTH_SIZE = 16; // 定义TextBox限制16个长度
+        public const int LINKMAN_NAME = 16;          // 联系人名称GBK字节上限
+        public const int WELCOMEWORDS_SIZE = 64;     // 短信内容GBK字节上限
+
+        /// <summary>
+        /// Where the zone, channel and list First/Up/Down/Last buttons move the selection.
+        /// </summary>
+        public enum positionSet { First, Up, Down, Last }
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem FileToolStripMenuItem;
@@ -241,7 +248,7 @@ namespace ClientProgrammingSoftwave
         /// Readonly only fixes the array reference; its elements can still be overwritten.
         /// </summary>
         public static readonly string[] DEVICE_TYPE = { "PT-2800DMR", "PT-280DMR", "PT-2800DMR/Plus", "PT-280DMR/Plus", "PT-2800DMR/Max", "PT-280DMR/Max" };
-        public static readonly string[] FREQ_RANGE = { "136~174/400~470MHz", "500~700MHz" };
+        public static readonly string[] FREQ_RANGE = { "136~174MHz", "220~250MHz", "350~390MHz", "400~480MHz", "450~520MHz" };
 
         private string focusText;
         private TextBox textBoxControl;
