@@ -51,6 +51,8 @@ namespace ClientProgrammingSoftwave
             //初始化列
             listView_RxGroupListUsableMember.Columns.Add("", 135);       // 接收组列表可用成员列
             listView_RxGroupListMember.Columns.Add("", 135);               // 接收组列表成员列
+            listView_ScanListUsableMember.Columns.Add("", 200);          // 扫描列表可用成员列
+            listView_ScanListMember.Columns.Add("", 200);                  // 扫描列表成员列
 
 
             dt_SMS.Columns.AddRange(new DataColumn[] { new DataColumn("SMS", typeof(string)) });        // 短信数据表格添加列

@@ -504,77 +504,65 @@ namespace ClientProgrammingSoftwave
 
 		private void listView_RxGroupListUsableMember_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 		{
-			// Colours are reapplied on each change: all rows are reset, then the selected rows are
-			// highlighted.
-			foreach (ListViewItem item in listView_RxGroupListUsableMember.Items)
-			{
-				item.BackColor = SystemColors.Window;
-				item.ForeColor = Color.Black;
-			}
-			foreach (ListViewItem selectedItem in listView_RxGroupListUsableMember.SelectedItems)
-			{
-				selectedItem.BackColor = SystemColors.MenuHighlight;
-				selectedItem.ForeColor = Color.White;
-			}
-			int num = listView_RxGroupListUsableMember.Items.IndexOf(listView_RxGroupListUsableMember.FocusedItem);
-			if (num >= 0 && num < listView_RxGroupListUsableMember.Items.Count)
-			{
-				listView_RxGroupListUsableMemberSelectedIndex = num;
-			}
+			listViewSelectionChanged(listView_RxGroupListUsableMember, ref listView_RxGroupListUsableMemberSelectedIndex);
 		}
 
 		private void listView_RxGroupListUsableMember_MouseUp(object sender, MouseEventArgs e)
 		{
-			// If a click landed on an item but left nothing selected, the focused item is selected
-			// again so the member buttons keep a target.
-			if (listView_RxGroupListUsableMember.SelectedItems.Count == 0 && listView_RxGroupListUsableMember.FocusedItem != null)
-			{
-				ListViewItem itemAt = listView_RxGroupListUsableMember.GetItemAt(e.X, e.Y);
-				if (itemAt != null)
-				{
-					listView_RxGroupListUsableMember.FocusedItem.Selected = true;
-				}
-			}
-			int num = listView_RxGroupListUsableMember.Items.IndexOf(listView_RxGroupListUsableMember.FocusedItem);
-			if (num >= 0 && num < listView_RxGroupListUsableMember.Items.Count)
-			{
-				listView_RxGroupListUsableMemberSelectedIndex = num;
-			}
+			listViewMouseUp(listView_RxGroupListUsableMember, e, ref listView_RxGroupListUsableMemberSelectedIndex);
 		}
 
 		private void listView_RxGroupListMember_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 		{
-			foreach (ListViewItem item in listView_RxGroupListMember.Items)
-			{
-				item.BackColor = SystemColors.Window;
-				item.ForeColor = Color.Black;
-			}
-			foreach (ListViewItem selectedItem in listView_RxGroupListMember.SelectedItems)
-			{
-				selectedItem.BackColor = SystemColors.MenuHighlight;
-				selectedItem.ForeColor = Color.White;
-			}
-			int num = listView_RxGroupListMember.Items.IndexOf(listView_RxGroupListMember.FocusedItem);
-			if (num >= 0 && num < listView_RxGroupListMember.Items.Count)
-			{
-				listView_RxGroupListMemberSelectedIndex = num;
-			}
+			listViewSelectionChanged(listView_RxGroupListMember, ref listView_RxGroupListMemberSelectedIndex);
 		}
 
 		private void listView_RxGroupListMember_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (listView_RxGroupListMember.SelectedItems.Count == 0 && listView_RxGroupListMember.FocusedItem != null)
+			listViewMouseUp(listView_RxGroupListMember, e, ref listView_RxGroupListMemberSelectedIndex);
+		}
+
+		/// <summary>
+		/// Shared by the member list views of tabs 4 and 5: recolours the rows and keeps the
+		/// focused row's position in selectedIndex.
+		/// </summary>
+		private void listViewSelectionChanged(ListView lv, ref int selectedIndex)
+		{
+			// Colours are reapplied on each change: all rows are reset, then the selected rows are
+			// highlighted.
+			foreach (ListViewItem item in lv.Items)
 			{
-				ListViewItem itemAt = listView_RxGroupListMember.GetItemAt(e.X, e.Y);
+				item.BackColor = SystemColors.Window;
+				item.ForeColor = Color.Black;
+			}
+			foreach (ListViewItem selectedItem in lv.SelectedItems)
+			{
+				selectedItem.BackColor = SystemColors.MenuHighlight;
+				selectedItem.ForeColor = Color.White;
+			}
+			int num = lv.Items.IndexOf(lv.FocusedItem);
+			if (num >= 0 && num < lv.Items.Count)
+			{
+				selectedIndex = num;
+			}
+		}
+
+		private void listViewMouseUp(ListView lv, MouseEventArgs e, ref int selectedIndex)
+		{
+			// If a click landed on an item but left nothing selected, the focused item is selected
+			// again so the member buttons keep a target.
+			if (lv.SelectedItems.Count == 0 && lv.FocusedItem != null)
+			{
+				ListViewItem itemAt = lv.GetItemAt(e.X, e.Y);
 				if (itemAt != null)
 				{
-					listView_RxGroupListMember.FocusedItem.Selected = true;
+					lv.FocusedItem.Selected = true;
 				}
 			}
-			int num = listView_RxGroupListMember.Items.IndexOf(listView_RxGroupListMember.FocusedItem);
-			if (num >= 0 && num < listView_RxGroupListMember.Items.Count)
+			int num = lv.Items.IndexOf(lv.FocusedItem);
+			if (num >= 0 && num < lv.Items.Count)
 			{
-				listView_RxGroupListMemberSelectedIndex = num;
+				selectedIndex = num;
 			}
 		}
 
@@ -685,8 +673,8 @@ namespace ClientProgrammingSoftwave
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Each tab maps to a fixed tree path, so tab order and tree layout must match. Tab 4
-			// also refreshes the group list view.
+			// Each tab maps to a fixed tree path, so tab order and tree layout must match. Tabs 4
+			// and 5 also refresh their list views.
 			switch (tabControl1.SelectedIndex)
 			{
 			case 0:
@@ -707,6 +695,7 @@ namespace ClientProgrammingSoftwave
 				break;
 			case 5:
 				treeView1.SelectedNode = treeView1.Nodes[0].Nodes[3].Nodes[2];
+				listViewScanListInit();
 				break;
 			}
 		}

@@ -2710,6 +2710,8 @@ namespace ClientProgrammingSoftwave
             this.textBox_ScanListName.Name = "textBox_ScanListName";
             this.textBox_ScanListName.Size = new System.Drawing.Size(150, 21);
             this.textBox_ScanListName.TabIndex = 1;
+            this.textBox_ScanListName.Enter += new System.EventHandler(this.textBox_ScanListName_Enter);
+            this.textBox_ScanListName.Leave += new System.EventHandler(this.textBox_ScanListName_Leave);
             // 
             // button_ScanListFirst
             // 
@@ -2718,6 +2720,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListFirst.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListFirst.TabIndex = 2;
             this.button_ScanListFirst.Text = "First";
+            this.button_ScanListFirst.Click += new System.EventHandler(this.button_ScanListFirst_Click);
             // 
             // button_ScanListUp
             // 
@@ -2726,6 +2729,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListUp.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListUp.TabIndex = 3;
             this.button_ScanListUp.Text = "Up";
+            this.button_ScanListUp.Click += new System.EventHandler(this.button_ScanListUp_Click);
             // 
             // button_ScanListDown
             // 
@@ -2734,6 +2738,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListDown.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListDown.TabIndex = 4;
             this.button_ScanListDown.Text = "Down";
+            this.button_ScanListDown.Click += new System.EventHandler(this.button_ScanListDown_Click);
             // 
             // button_ScanListLast
             // 
@@ -2742,6 +2747,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListLast.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListLast.TabIndex = 5;
             this.button_ScanListLast.Text = "Last";
+            this.button_ScanListLast.Click += new System.EventHandler(this.button_ScanListLast_Click);
             // 
             // button_ScanListAdd
             // 
@@ -2750,6 +2756,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListAdd.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListAdd.TabIndex = 6;
             this.button_ScanListAdd.Text = "Add";
+            this.button_ScanListAdd.Click += new System.EventHandler(this.button_ScanListAdd_Click);
             // 
             // button_ScanListDelete
             // 
@@ -2758,6 +2765,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListDelete.Size = new System.Drawing.Size(60, 25);
             this.button_ScanListDelete.TabIndex = 7;
             this.button_ScanListDelete.Text = "Delete";
+            this.button_ScanListDelete.Click += new System.EventHandler(this.button_ScanListDelete_Click);
             // 
             // label47
             // 
@@ -2777,6 +2785,8 @@ namespace ClientProgrammingSoftwave
             this.listView_ScanListUsableMember.Size = new System.Drawing.Size(250, 440);
             this.listView_ScanListUsableMember.TabIndex = 9;
             this.listView_ScanListUsableMember.View = System.Windows.Forms.View.Details;
+            this.listView_ScanListUsableMember.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listView_ScanListUsableMember_ItemSelectionChanged);
+            this.listView_ScanListUsableMember.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listView_ScanListUsableMember_MouseUp);
             // 
             // button_ScanListMemberAdd
             // 
@@ -2785,6 +2795,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListMemberAdd.Size = new System.Drawing.Size(100, 28);
             this.button_ScanListMemberAdd.TabIndex = 10;
             this.button_ScanListMemberAdd.Text = "Add >>";
+            this.button_ScanListMemberAdd.Click += new System.EventHandler(this.button_ScanListMemberAdd_Click);
             // 
             // button_ScanListMemberDelete
             // 
@@ -2793,6 +2804,7 @@ namespace ClientProgrammingSoftwave
             this.button_ScanListMemberDelete.Size = new System.Drawing.Size(100, 28);
             this.button_ScanListMemberDelete.TabIndex = 11;
             this.button_ScanListMemberDelete.Text = "<< Delete";
+            this.button_ScanListMemberDelete.Click += new System.EventHandler(this.button_ScanListMemberDelete_Click);
             // 
             // label48
             // 
@@ -2812,6 +2824,8 @@ namespace ClientProgrammingSoftwave
             this.listView_ScanListMember.Size = new System.Drawing.Size(250, 440);
             this.listView_ScanListMember.TabIndex = 13;
             this.listView_ScanListMember.View = System.Windows.Forms.View.Details;
+            this.listView_ScanListMember.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listView_ScanListMember_ItemSelectionChanged);
+            this.listView_ScanListMember.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listView_ScanListMember_MouseUp);
             // 
             // dataGridView2
             // 
