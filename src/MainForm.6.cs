@@ -95,7 +95,6 @@ namespace ClientProgrammingSoftwave
                                 else
                                     return;
 
-                                tn1.Nodes.RemoveAt(tn11.Index);
                                 listZoneName.RemoveAt(tn11.Index);
                                 listChannelName.RemoveAt(tn11.Index);
 
@@ -149,6 +148,8 @@ namespace ClientProgrammingSoftwave
                                 }
                                 // Returns right after the change, so the foreach loops never go on
                                 // over the node collection just modified.
+                                // The node goes last: under Mono a removed node no longer reports its old Index.
+                                tn1.Nodes.RemoveAt(tn11.Index);
                                 return;
                             }
                         }
@@ -277,7 +278,6 @@ namespace ClientProgrammingSoftwave
                                         else
                                             return;
 
-                                        tn11.Nodes.RemoveAt(tn111.Index);
                                         listChannelName[currentZone].RemoveAt(tn111.Index);
                                         listChannelInfo[currentZone].Rows.RemoveAt(tn111.Index);
 
@@ -327,6 +327,8 @@ namespace ClientProgrammingSoftwave
                                                 }
                                             }
                                         }
+                                        // The node goes last: under Mono a removed node no longer reports its old Index.
+                                        tn11.Nodes.RemoveAt(tn111.Index);
                                         return;
                                     }
                                 }

@@ -337,7 +337,6 @@ namespace ClientProgrammingSoftwave
 								{
 									return;
 								}
-								node2.Nodes.RemoveAt(node3.Index);
 								listRxGroupListName.RemoveAt(node3.Index);
 								currentRxGroupList = node3.Index;
 								// When the last list was removed, the index steps back one so it
@@ -358,6 +357,8 @@ namespace ClientProgrammingSoftwave
 								listViewRxGroupListInit();
 								// Returning right after the removal ends the foreach, so the
 								// changed node collection is never enumerated further.
+								// The node goes last: under Mono a removed node no longer reports its old Index.
+								node2.Nodes.RemoveAt(node3.Index);
 								return;
 							}
 						}
