@@ -620,6 +620,10 @@ namespace ClientProgrammingSoftwave
 				comboBox_TxLinkman.Items.Add(dtLinkman.Rows[x][0]);
 			}
 
+			dataGridView2.Rows.Clear();
+			for (int x = 0; x < dt_SMS.Rows.Count; x++)
+				dataGridView2.Rows.Add(dt_SMS.Rows[x][0]);
+
 			foreach (TreeNode node in treeView1.Nodes)
 			{
 				foreach (TreeNode node1 in node.Nodes)

@@ -284,7 +284,8 @@ namespace ClientProgrammingSoftwave
 
                         if (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.Text) > LINKMAN_NAME)
                         {
-                            textBoxControl.Text = Convert.ToString(dataGridView1.CurrentCell.Value);
+                            textBoxControl.Text = Convert.ToString(dtLinkman.Rows[e.RowIndex][e.ColumnIndex]);
+                            dataGridView1.CurrentCell.Value = textBoxControl.Text;
                             MessageBox.Show("Input length out of range!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             break;
                         }
@@ -317,6 +318,7 @@ namespace ClientProgrammingSoftwave
                                 if (ID_Compare(dtLinkman, comboBoxControl.Text, 16777215) == true)
                                 {
                                     comboBoxControl.Text = Convert.ToString(dtLinkman.Rows[e.RowIndex][e.ColumnIndex]);
+                                    dataGridView1.CurrentCell.Value = comboBoxControl.Text;
                                     MessageBox.Show("Can select one Only\"All Call\"!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 }
                                 else
@@ -375,14 +377,16 @@ namespace ClientProgrammingSoftwave
                             ID = Convert.ToInt32(textBoxControl.Text);
                             if ((ID < 1) || (ID > 16776415))
                             {
-                                textBoxControl.Text = Convert.ToString(dataGridView1.CurrentCell.Value);
+                                textBoxControl.Text = Convert.ToString(dtLinkman.Rows[e.RowIndex][e.ColumnIndex]);
+                                dataGridView1.CurrentCell.Value = textBoxControl.Text;
                                 MessageBox.Show("Please input integer between 1~16776415！", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 break;
                             }
                         }
                         catch (Exception)
                         {
-                            textBoxControl.Text = Convert.ToString(dataGridView1.CurrentCell.Value);
+                            textBoxControl.Text = Convert.ToString(dtLinkman.Rows[e.RowIndex][e.ColumnIndex]);
+                            dataGridView1.CurrentCell.Value = textBoxControl.Text;
                             MessageBox.Show("Please input integer between 1~16776415！", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             break;
                         }
@@ -458,7 +462,8 @@ namespace ClientProgrammingSoftwave
 
             // The new row goes above the current row. The same index is used in dt_SMS, where an
             // empty row is inserted first and then filled with the grid's default text.
-            int i = dataGridView2.CurrentRow.Index;
+            // With no message yet there is no current row, and the new one goes at the end.
+            int i = dataGridView2.CurrentRow == null ? dataGridView2.Rows.Count : dataGridView2.CurrentRow.Index;
             dataGridView2.Rows.Insert(i, new DataGridViewRow());
             dataGridView2.Rows[i].Cells[0].Value = "Hello!";
             dataGridView2.CurrentCell = this.dataGridView2[0, i];
@@ -533,10 +538,11 @@ namespace ClientProgrammingSoftwave
                 return;
             }
             // This grid has no CellEndEdit handler, so text is only saved into dt_SMS here. Text
-            // over the limit is rolled back to the cell's value.
+            // over the limit is rolled back, in the cell too, to the stored message.
             if (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.Text) > WELCOMEWORDS_SIZE)
             {
-                textBoxControl.Text = Convert.ToString(dataGridView2.CurrentCell.Value);
+                textBoxControl.Text = Convert.ToString(dt_SMS.Rows[e.RowIndex][e.ColumnIndex]);
+                dataGridView2.CurrentCell.Value = textBoxControl.Text;
                 MessageBox.Show("Input length out of range!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else

@@ -698,6 +698,9 @@ namespace ClientProgrammingSoftwave
 				treeView1.SelectedNode = treeView1.Nodes[0].Nodes[3].Nodes[2];
 				listViewScanListInit();
 				break;
+			case 6:
+				treeView1.SelectedNode = treeView1.Nodes[0].Nodes[4];
+				break;
 			}
 		}
 

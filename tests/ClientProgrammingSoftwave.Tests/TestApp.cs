@@ -61,9 +61,11 @@ namespace ClientProgrammingSoftwave.Tests
 
         /// <summary>
         /// Runs the action and closes every dialog it opens, answering with the given result.
-        /// Returns the texts of the message boxes shown, in order.
+        /// Returns the texts of the message boxes shown, in order. With a fileName, a file dialog
+        /// (a modal form whose focus is in its editable name box) is answered as a user would:
+        /// the name is typed into that box and the dialog's accept button pressed.
         /// </summary>
-        public static List<string> Dialogs(Action action, DialogResult answer = DialogResult.OK)
+        public static List<string> Dialogs(Action action, DialogResult answer = DialogResult.OK, string fileName = null)
         {
             List<string> shown = new List<string>();
             Timer timer = new Timer();
@@ -74,6 +76,12 @@ namespace ClientProgrammingSoftwave.Tests
                 {
                     if (!open.Modal)
                         continue;
+                    if (fileName != null && open.AcceptButton != null && open.ActiveControl is ComboBox)
+                    {
+                        open.ActiveControl.Text = fileName;
+                        open.AcceptButton.PerformClick();
+                        continue;
+                    }
                     shown.Add(MessageText(open));
                     open.DialogResult = answer;
                     open.Close();

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static ClientProgrammingSoftwave.MainForm;
+
+namespace ClientProgrammingSoftwave.Tests
+{
+    /// <summary>File, Save and File, Open; their file dialogs are answered with a temporary file.</summary>
+    public class FileTests : MainWindow
+    {
+        readonly string path = Path.Combine(Path.GetTempPath(), "cps-" + Guid.NewGuid().ToString("N") + ".dat");
+
+        public override void Dispose()
+        {
+            File.Delete(path);
+            base.Dispose();
+        }
+
+        List<string> Save() => TestApp.Dialogs(() => TestApp.Handle(f, "SaveToolStripMenuItem_Click"), DialogResult.OK, path);
+        List<string> Open() => TestApp.Dialogs(() => TestApp.Handle(f, "OpenToolStripMenuItem_Click"), DialogResult.OK, path);
+
+        /// <summary>What a file holds, as text.</summary>
+        static string[] Tables()
+        {
+            DataRow device = dtDeviceInfo.Rows[0];
+            List<string> all = new List<string> { string.Join("/", device["DeviceType"], device["FreqRangeIndex"], device["ChangePassword"], device["ChangePasswordEn"]) };
+            all.AddRange(Rows(dtBaseConfigInfo));
+            all.Add(string.Join("/", listZoneName));
+            all.AddRange(listChannelName.Select(names => string.Join("/", names)));
+            all.AddRange(listChannelInfo.SelectMany(Rows));
+            all.AddRange(Rows(dtLinkman));
+            all.Add(string.Join("/", listRxGroupListName));
+            all.AddRange(listRxGroupListMember.Select(ids => string.Join("/", ids)));
+            all.AddRange(Rows(dt_SMS));
+            return all.ToArray();
+        }
+
+        [Fact]
+        public void SaveThenOpenGivesBackTheSameData()
+        {
+            Press("ZoneAdd");
+            Press("ChannelAdd");
+            Type("textBox_ZoneName", "Hills");
+            Type("textBox_ChannelName", "Relay");
+            Type("textBox_RxFreq", "433.125");
+            Get<CheckBox>("checkBox_TDMA").Checked = true;
+            Press("ZoneFirst");
+            Type("textBox_TxFreq", "401.5");
+            Tab(3);
+            Press("LinkmanAdd");
+            Press("LinkmanAdd");
+            Edit(Contacts, 1, 1, "Individual Call");
+            Edit(Contacts, 2, 0, "Base");
+            Tab(4);
+            Press("RxGroupListAdd");
+            Press("RxGroupListMemberAdd");
+            Tab(6);
+            Press("SMS_Add");
+            Press("SMS_Add");
+            Edit(Sms, 1, 0, "On my way");
+            Tab(1);
+            Get<ComboBox>("comboBox_TOT").SelectedIndex = 2;
+            Click("comboBox_TOT_Leave");
+            Get<CheckBox>("checkBox_ChangePasswordEn").Checked = true;
+            Type("textBox_ChangePassword", "1234");
+            string[] saved = Tables();
+
+            Assert.Empty(Save());
+            f.Dispose();
+            f = TestApp.Start();
+            Assert.NotEqual(saved, Tables());
+            Assert.Empty(Open());
+            Assert.Equal(saved, Tables());
+            Assert.Equal(new[] { "Zone 1", "Hills" }, Texts(Node(2)));
+            Assert.Equal(Rows(dtLinkman), Rows(Get<DataGridView>(Contacts)));
+            Assert.Equal(Rows(dt_SMS), Rows(Get<DataGridView>(Sms)));
+        }
+
+        [Fact]
+        public void OpenRefusesAFileOfAnotherModel()
+        {
+            Assert.Empty(Save());
+            string[] lines = File.ReadAllLines(path);
+            Press("ZoneAdd");
+            string[] before = Tables();
+            // Line 1 starts with the model.
+            lines[0] = "XYZ" + lines[0].Substring(lines[0].IndexOf(','));
+            File.WriteAllLines(path, lines);
+            Assert.Equal(new[] { "Error Opening File!" }, Open());
+            Assert.Equal(before, Tables());
+        }
+    }
+}
