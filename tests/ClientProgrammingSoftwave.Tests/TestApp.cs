@@ -16,6 +16,7 @@ namespace ClientProgrammingSoftwave.Tests
     static class TestApp
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static MainForm current;
 
         /// <summary>A new MainForm, shown (so Load runs) over fresh static tables.</summary>
         public static MainForm Start()
@@ -25,7 +26,10 @@ namespace ClientProgrammingSoftwave.Tests
             MainForm.dtLinkman = new DataTable();
             MainForm.dt_SMS = new DataTable();
             MainForm.Public_IP_Address = MainForm.Public_LoginID = MainForm.Public_LoginPassword = null;
-            MainForm form = new MainForm();
+            // The window of the test before is closed first, so that only one is open.
+            if (current != null)
+                current.Dispose();
+            MainForm form = current = new MainForm();
             form.Show();
             Application.DoEvents();
             return form;
