@@ -659,10 +659,6 @@ namespace ClientProgrammingSoftwave
 			// Needs at least one RX group list; defalutInit adds one.
 			textBox_RxGroupListName.Text = listRxGroupListName[currentRxGroupList];
 			listViewRxGroupListInit();
-			currentScanList = 0;
-			listView_ScanListUsableMemberSelectedIndex = 0;
-			listView_ScanListMemberSelectedIndex = 0;
-			textBox_ScanListName.Text = listScanListName[currentScanList];
 			getBaseconfigInfo();
 
 			foreach (TreeNode node in treeView1.Nodes)
@@ -693,6 +689,11 @@ namespace ClientProgrammingSoftwave
 			// Runs last so its range checks see the refilled TxLinkman and RxGroupList items. With
 			// those combos still empty, every stored index would be reset to its fallback.
 			getListChannelInfo(currentZone, currentChannel);
+			// Scan list members show zone and channel names, so their views come after those.
+			currentScanList = 0;
+			listView_ScanListUsableMemberSelectedIndex = 0;
+			listView_ScanListMemberSelectedIndex = 0;
+			textBox_ScanListName.Text = listScanListName[currentScanList];
 			listViewScanListInit();
 		}
 	}
