@@ -187,26 +187,10 @@ namespace ClientProgrammingSoftwave
                         }
                     }
 
-                    dtDeviceInfo.Rows[0]["DeviceType"] = line1Data[0];
-
                     if (Convert.ToInt32(line1Data[1]) > FREQ_RANGE.Length - 1)
                     {               
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;                    
-                    }
-
-                    dtDeviceInfo.Rows[0]["FreqRangeIndex"] = line1Data[1];
-                    // A line with other than four fields leaves the change password empty and
-                    // disabled.
-                    if (line1Data.Length == 4)
-                    {
-                        dtDeviceInfo.Rows[0]["ChangePassword"] = line1Data[2];
-                        dtDeviceInfo.Rows[0]["ChangePasswordEn"] = line1Data[3];
-                    }
-                    else
-                    {
-                        dtDeviceInfo.Rows[0]["ChangePassword"] = "";
-                        dtDeviceInfo.Rows[0]["ChangePasswordEn"] = false;
                     }
 
                     // 解析各项数量
@@ -260,6 +244,21 @@ namespace ClientProgrammingSoftwave
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
+                    }
+
+                    dtDeviceInfo.Rows[0]["DeviceType"] = line1Data[0];
+                    dtDeviceInfo.Rows[0]["FreqRangeIndex"] = line1Data[1];
+                    // A line with other than four fields leaves the change password empty and
+                    // disabled.
+                    if (line1Data.Length == 4)
+                    {
+                        dtDeviceInfo.Rows[0]["ChangePassword"] = line1Data[2];
+                        dtDeviceInfo.Rows[0]["ChangePasswordEn"] = line1Data[3];
+                    }
+                    else
+                    {
+                        dtDeviceInfo.Rows[0]["ChangePassword"] = "";
+                        dtDeviceInfo.Rows[0]["ChangePasswordEn"] = false;
                     }
 
                     deviceInfoChange(Convert.ToString(dtDeviceInfo.Rows[0]["DeviceType"]), Convert.ToInt32(dtDeviceInfo.Rows[0]["FreqRangeIndex"]));

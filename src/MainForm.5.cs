@@ -537,8 +537,8 @@ namespace ClientProgrammingSoftwave
             {
                 return;
             }
-            // This grid has no CellEndEdit handler, so text is only saved into dt_SMS here. Text
-            // over the limit is rolled back, in the cell too, to the stored message.
+            // CellEndEdit and CellLeave both run this; only the first to run stores the edit into
+            // dt_SMS. Text over the limit is rolled back, in the cell too, to the stored message.
             if (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.Text) > WELCOMEWORDS_SIZE)
             {
                 textBoxControl.Text = Convert.ToString(dt_SMS.Rows[e.RowIndex][e.ColumnIndex]);

@@ -630,8 +630,8 @@ namespace ClientProgrammingSoftwave
 
 		private void tabPageSetFocus()
 		{
-			// Moving focus onto a group box raises Leave on the edit control that had focus, which
-			// writes its value into the row. Tab 5 has no case and keeps focus where it is.
+			// Moving focus onto a group box (on the SMS tab, onto the tab page) raises Leave on the
+			// edit control that had focus, which writes its value into the row.
 			switch (tabControl1.SelectedIndex)
 			{
 			case 0:
@@ -648,6 +648,12 @@ namespace ClientProgrammingSoftwave
 				break;
 			case 4:
 				groupBox12.Focus();
+				break;
+			case 5:
+				groupBox13.Focus();
+				break;
+			case 6:
+				tabPage7.Focus();
 				break;
 			}
 		}

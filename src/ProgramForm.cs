@@ -214,8 +214,8 @@ namespace ClientProgrammingSoftwave
         }
 
         /// <summary>
-        /// Parses every block into new tables first and fills the static tables, as OpenFile does,
-        /// only when all of them parsed.
+        /// Parses every block into new tables first and fills the static tables only when all of
+        /// them parsed.
         /// </summary>
         private void readBlocks(string[] radio, string[] blocks)
         {
