@@ -81,14 +81,22 @@ namespace ClientProgrammingSoftwave.Tests
         }
 
         [Fact]
-        public void OpenRefusesAFileOfAnotherModel()
+        public void OpenRefusesAFileOfAnotherModelOrBand()
         {
             Assert.Empty(Save());
             string[] lines = File.ReadAllLines(path);
             Press("ZoneAdd");
+            Get<CheckBox>("checkBox_ChangePasswordEn").Checked = true;
+            Type("textBox_ChangePassword", "4321");
             string[] before = Tables();
-            // Line 1 starts with the model.
+            // Line 1 starts with the model, then the band.
             lines[0] = "XYZ" + lines[0].Substring(lines[0].IndexOf(','));
+            File.WriteAllLines(path, lines);
+            Assert.Equal(new[] { "Error Opening File!" }, Open());
+            Assert.Equal(before, Tables());
+
+            // A known model with a band past FREQ_RANGE.
+            lines[0] = DEVICE_TYPE[DEVICE_TYPE.Length - 1] + "," + FREQ_RANGE.Length + ",1111,False";
             File.WriteAllLines(path, lines);
             Assert.Equal(new[] { "Error Opening File!" }, Open());
             Assert.Equal(before, Tables());

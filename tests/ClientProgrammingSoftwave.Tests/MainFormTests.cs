@@ -40,17 +40,24 @@ namespace ClientProgrammingSoftwave.Tests
         protected List<string> Edit(string grid, int row, int column, string value)
         {
             DataGridView g = Get<DataGridView>(grid);
-            g.CurrentCell = g[column, row];
-            g.BeginEdit(true);
-            if (g.EditingControl is ComboBox box)
-                box.SelectedItem = value;
-            else
-                g.EditingControl.Text = value;
+            Retype(g, row, column, value);
             return TestApp.Dialogs(() =>
             {
                 g.EndEdit();
                 TestApp.Call(f, grid + "_CellLeave", g, new DataGridViewCellEventArgs(column, row));
             });
+        }
+
+        /// <summary>Puts a cell in edit mode and types into it, leaving the edit open.</summary>
+        protected static void Retype(DataGridView g, int row, int column, string value)
+        {
+            g.CurrentCell = g[column, row];
+            g.Focus();
+            g.BeginEdit(true);
+            if (g.EditingControl is ComboBox box)
+                box.SelectedItem = value;
+            else
+                g.EditingControl.Text = value;
         }
 
         /// <summary>A tree node by child indexes from the root: Node(2, 0) is the first zone.</summary>
@@ -315,6 +322,21 @@ namespace ClientProgrammingSoftwave.Tests
             grid.CurrentCell = grid[0, 0];
             Press("SMS_Delete");
             Assert.Equal(new[] { "Back at 5", "Hello!" }, Rows(dt_SMS));
+            Assert.Equal(Rows(grid), Rows(dt_SMS));
+
+            // Enter on the last row ends the edit without leaving the cell.
+            Retype(grid, 1, 0, "Last one");
+            grid.EndEdit();
+            Assert.Equal(new[] { "Back at 5", "Last one" }, Rows(dt_SMS));
+            // A click on the tool strip stores the edit that is still open.
+            Retype(grid, 1, 0, "Typed over");
+            Click("toolStrip1_Click");
+            Assert.Equal(new[] { "Back at 5", "Typed over" }, Rows(dt_SMS));
+            // A click on Insert takes focus from the edit first.
+            Retype(grid, 0, 0, "Call me");
+            Get<Button>("button_SMS_Insert").Focus();
+            Press("SMS_Insert");
+            Assert.Equal(new[] { "Hello!", "Call me", "Typed over" }, Rows(dt_SMS));
             Assert.Equal(Rows(grid), Rows(dt_SMS));
         }
 

@@ -45,6 +45,13 @@ namespace ClientProgrammingSoftwave.Tests
                 Assert.Equal(new[] { "Input length out of range!" }, TestApp.Dialogs(() => Rename(form, name, "扫描列表名字太长了")));
                 Assert.Equal("Home", name.Text);
                 Assert.Equal(new[] { "ScanList 1", "Home" }, MainForm.listScanListName);
+
+                // A name typed and then stored by a click on the tool strip.
+                TestApp.Get<TabControl>(form, "tabControl1").SelectedIndex = 5;
+                name.Focus();
+                name.Text = "Work";
+                TestApp.Handle(form, "toolStrip1_Click");
+                Assert.Equal(new[] { "ScanList 1", "Work" }, MainForm.listScanListName);
             }
         }
 
