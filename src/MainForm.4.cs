@@ -204,7 +204,9 @@ namespace ClientProgrammingSoftwave
                         return;
                     }
 
-                    if (Convert.ToInt32(line2Data[0]) < 1 && Convert.ToInt32(line2Data[0]) > ZONE_SIZE)
+                    // ZONE_SIZE still holds the open model's limit until deviceInfoChange below, so
+                    // the zone count is bounded by ZONE_SIZE_MAX.
+                    if (Convert.ToInt32(line2Data[0]) < 1 || Convert.ToInt32(line2Data[0]) > ZONE_SIZE_MAX)
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -214,7 +216,7 @@ namespace ClientProgrammingSoftwave
                     {
                         if (i < Convert.ToInt32(line2Data[0]))
                         {
-                            if (Convert.ToInt32(line2Data[1 + i]) < 1 && Convert.ToInt32(line2Data[1 + i]) > 16)
+                            if (Convert.ToInt32(line2Data[1 + i]) < 1 || Convert.ToInt32(line2Data[1 + i]) > 16)
                             {
                                 MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
@@ -222,25 +224,26 @@ namespace ClientProgrammingSoftwave
                         }
                     }
 
-                    if (Convert.ToInt32(line2Data[65]) < 1 && Convert.ToInt32(line2Data[65]) > LINKMAN_SIZE) 
+                    if (Convert.ToInt32(line2Data[65]) < 1 || Convert.ToInt32(line2Data[65]) > LINKMAN_SIZE) 
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
-                    if (Convert.ToInt32(line2Data[66]) < 1 && Convert.ToInt32(line2Data[66]) > RX_GROUP_LIST_SIZE)
+                    if (Convert.ToInt32(line2Data[66]) < 1 || Convert.ToInt32(line2Data[66]) > RX_GROUP_LIST_SIZE)
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
-                    if (Convert.ToInt32(line2Data[67]) < 1 && Convert.ToInt32(line2Data[67]) > SMS_SIZE)
+                    // A file may hold no message, as New leaves none.
+                    if (Convert.ToInt32(line2Data[67]) < 0 || Convert.ToInt32(line2Data[67]) > SMS_SIZE)
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
-                    if (Convert.ToInt32(line2Data[68]) < 1 && Convert.ToInt32(line2Data[68]) > 8)
+                    if (Convert.ToInt32(line2Data[68]) < 1 || Convert.ToInt32(line2Data[68]) > 8)
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -416,7 +419,7 @@ namespace ClientProgrammingSoftwave
 
                     display();
                 }
-                catch (IOException e)
+                catch (Exception e)
                 {
                     MessageBox.Show(e.ToString(), "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -572,7 +575,7 @@ namespace ClientProgrammingSoftwave
                         }
                     }
                 }
-                catch (IOException e)
+                catch (Exception e)
                 {
                     MessageBox.Show(e.ToString(), "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -665,7 +668,9 @@ namespace ClientProgrammingSoftwave
 
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new AboutForm().ShowDialog();
+            AboutForm a = new AboutForm();
+            a.ShowDialog();
+            a.Dispose();
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ namespace ClientProgrammingSoftwave
             {
                 textBoxControl = new TextBox();
                 textBoxControl = (TextBox)e.Control;
+                e.Control.KeyPress -= dataGridView1_CellKeyPress;
                 e.Control.KeyPress += dataGridView1_CellKeyPress;
             }
 
@@ -495,6 +496,7 @@ namespace ClientProgrammingSoftwave
             {
                 textBoxControl = new TextBox();
                 textBoxControl = (TextBox)e.Control;
+                e.Control.KeyPress -= dataGridView2_CellKeyPress;
                 e.Control.KeyPress += dataGridView2_CellKeyPress;
             }
             cellEditingFlag = true;

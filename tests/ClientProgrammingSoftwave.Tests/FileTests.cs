@@ -81,10 +81,11 @@ namespace ClientProgrammingSoftwave.Tests
         }
 
         [Fact]
-        public void OpenRefusesAFileOfAnotherModelOrBand()
+        public void OpenRefusesAFileOfAnotherModelOrBandPastALimitOrCutShort()
         {
             Assert.Empty(Save());
-            string[] lines = File.ReadAllLines(path);
+            string[] lines = File.ReadAllLines(path), good = File.ReadAllLines(path);
+            Assert.Empty(Open());   // a file with no message opens
             Press("ZoneAdd");
             Get<CheckBox>("checkBox_ChangePasswordEn").Checked = true;
             Type("textBox_ChangePassword", "4321");
@@ -100,6 +101,20 @@ namespace ClientProgrammingSoftwave.Tests
             File.WriteAllLines(path, lines);
             Assert.Equal(new[] { "Error Opening File!" }, Open());
             Assert.Equal(before, Tables());
+
+            // Line 2 holds the counts: the contacts at field 65, the messages at 67.
+            foreach (int field in new[] { 65, 67 })
+            {
+                string[] counts = good[1].Split(',');
+                counts[field] = (field == 65 ? LINKMAN_SIZE : SMS_SIZE) + 1 + "";
+                File.WriteAllLines(path, new[] { good[0], string.Join(",", counts) }.Concat(good.Skip(2)));
+                Assert.Equal(new[] { "Error Opening File!" }, Open());
+                Assert.Equal(before, Tables());
+            }
+
+            // A file cut short is reported, and the program goes on.
+            File.WriteAllLines(path, good.Take(5));
+            Assert.Single(Open());
         }
     }
 }
