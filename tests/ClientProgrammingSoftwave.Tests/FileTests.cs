@@ -84,7 +84,7 @@ namespace ClientProgrammingSoftwave.Tests
         public void OpenRefusesAFileOfAnotherModelOrBandPastALimitOrCutShort()
         {
             Assert.Empty(Save());
-            string[] lines = File.ReadAllLines(path), good = File.ReadAllLines(path);
+            string[] lines = File.ReadAllLines(path), good = (string[])lines.Clone();
             Assert.Empty(Open());   // a file with no message opens
             Press("ZoneAdd");
             Get<CheckBox>("checkBox_ChangePasswordEn").Checked = true;
@@ -103,10 +103,10 @@ namespace ClientProgrammingSoftwave.Tests
             Assert.Equal(before, Tables());
 
             // Line 2 holds the counts: the contacts at field 65, the messages at 67.
-            foreach (int field in new[] { 65, 67 })
+            foreach (var (field, limit) in new[] { (65, LINKMAN_SIZE), (67, SMS_SIZE) })
             {
                 string[] counts = good[1].Split(',');
-                counts[field] = (field == 65 ? LINKMAN_SIZE : SMS_SIZE) + 1 + "";
+                counts[field] = (limit + 1).ToString();
                 File.WriteAllLines(path, new[] { good[0], string.Join(",", counts) }.Concat(good.Skip(2)));
                 Assert.Equal(new[] { "Error Opening File!" }, Open());
                 Assert.Equal(before, Tables());
