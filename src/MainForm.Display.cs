@@ -532,7 +532,7 @@ namespace ClientProgrammingSoftwave
 			return text;
 		}
 
-		private void defalutInit()
+		private void defaultInit()
 		{
 			dtDeviceInfoInit();
 			dtBaseConfigInfoInit();
@@ -577,8 +577,8 @@ namespace ClientProgrammingSoftwave
 
 		private void display()
 		{
-			PublicConfigToolStripMenuItem.Visible = PublicConfig_ToolStripMenu_Visable;
-			toolStripButton_PublicConfig.Visible = PublicConfig_ToolStripButton_Visable;
+			PublicConfigToolStripMenuItem.Visible = PublicConfig_ToolStripMenu_Visible;
+			toolStripButton_PublicConfig.Visible = PublicConfig_ToolStripButton_Visible;
 
 			comboBox_PF1_ShortPress.Enabled = PF1_ShortPressEnable;
 			comboBox_PF1_LongPress.Enabled = PF1_LongPressEnable;
@@ -656,7 +656,7 @@ namespace ClientProgrammingSoftwave
 			currentRxGroupList = 0;
 			listView_RxGroupListUsableMemberSelectedIndex = 0;
 			listView_RxGroupListMemberSelectedIndex = 0;
-			// Needs at least one RX group list; defalutInit adds one.
+			// Needs at least one RX group list; defaultInit adds one.
 			textBox_RxGroupListName.Text = listRxGroupListName[currentRxGroupList];
 			listViewRxGroupListInit();
 			getBaseconfigInfo();

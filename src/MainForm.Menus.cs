@@ -30,7 +30,7 @@ namespace ClientProgrammingSoftwave
         }
 
         /// <summary>
-        /// Table columns are created before dtDeviceInfo row 0 is set and before defalutInit and
+        /// Table columns are created before dtDeviceInfo row 0 is set and before defaultInit and
         /// display use the tables. Row 0 must already exist after dataTableDeviceInfoAdd.
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace ClientProgrammingSoftwave
             dtDeviceInfo.Rows[0]["FreqRangeIndex"] = 3;
             deviceInfoChange(Convert.ToString(dtDeviceInfo.Rows[0]["DeviceType"]), Convert.ToInt32(dtDeviceInfo.Rows[0]["FreqRangeIndex"]));
 
-            defalutInit();                                                               // 默认初始化
+            defaultInit();                                                               // 默认初始化
             display();                                                                      // 显示数据
 
             treeView1.ExpandAll();           // 全部展开
@@ -117,7 +117,7 @@ namespace ClientProgrammingSoftwave
                 // The type and range are reread from dtDeviceInfo row 0 after the dialog closes,
                 // then defaults and the display are rebuilt from them.
                 deviceInfoChange(Convert.ToString(dtDeviceInfo.Rows[0]["DeviceType"]), Convert.ToInt32(dtDeviceInfo.Rows[0]["FreqRangeIndex"]));
-                defalutInit();                                                      // 默认初始化
+                defaultInit();                                                      // 默认初始化
                 display();                                                              // 显示数据
 
                 treeView1.ExpandAll();           // 全部展开
@@ -132,7 +132,7 @@ namespace ClientProgrammingSoftwave
             if (d.ShowDialog() == DialogResult.OK)
             {
                 deviceInfoChange(Convert.ToString(dtDeviceInfo.Rows[0]["DeviceType"]), Convert.ToInt32(dtDeviceInfo.Rows[0]["FreqRangeIndex"]));
-                defalutInit();                                                      // 默认初始化
+                defaultInit();                                                      // 默认初始化
                 display();                                                              // 显示数据
 
                 treeView1.ExpandAll();           // 全部展开

@@ -37,8 +37,8 @@ namespace ClientProgrammingSoftwave
 					// Progress steps grow by four per zone. For example, ZONE_SIZE 2 gives 56 + 8
 					// = 64.
 					PROGRESS_MAX = 56 + ZONE_SIZE * 4;
-					PublicConfig_ToolStripMenu_Visable = false;
-					PublicConfig_ToolStripButton_Visable = false;
+					PublicConfig_ToolStripMenu_Visible = false;
+					PublicConfig_ToolStripButton_Visible = false;
 					PF1_ShortPressEnable = true;
 					PF1_LongPressEnable = true;
 					PF2_ShortPressEnable = true;
@@ -53,8 +53,8 @@ namespace ClientProgrammingSoftwave
 				default:
 					ZONE_SIZE = 2;
 					PROGRESS_MAX = 56 + ZONE_SIZE * 4;
-					PublicConfig_ToolStripMenu_Visable = false;
-					PublicConfig_ToolStripButton_Visable = false;
+					PublicConfig_ToolStripMenu_Visible = false;
+					PublicConfig_ToolStripButton_Visible = false;
 					PF1_ShortPressEnable = true;
 					PF1_LongPressEnable = true;
 					PF2_ShortPressEnable = true;

@@ -295,8 +295,8 @@ namespace ClientProgrammingSoftwave
         public static string Public_IP_Address;
         public static string Public_LoginID;
         public static string Public_LoginPassword;
-        public static bool PublicConfig_ToolStripMenu_Visable;
-        public static bool PublicConfig_ToolStripButton_Visable;
+        public static bool PublicConfig_ToolStripMenu_Visible;
+        public static bool PublicConfig_ToolStripButton_Visible;
         public static bool PF1_ShortPressEnable;
         public static bool PF1_LongPressEnable;
         public static bool PF2_ShortPressEnable;

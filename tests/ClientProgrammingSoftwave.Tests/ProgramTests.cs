@@ -118,7 +118,7 @@ namespace ClientProgrammingSoftwave.Tests
             string written = Tables();
             Assert.Empty(Program(true, "1234", DialogResult.OK));
 
-            TestApp.Call(main, "defalutInit");
+            TestApp.Call(main, "defaultInit");
             Assert.NotEqual(written, Tables());
             Assert.Empty(Program(false, "1234", DialogResult.OK));
             Assert.Equal(written, Tables());
