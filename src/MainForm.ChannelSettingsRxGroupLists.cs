@@ -62,7 +62,7 @@ namespace ClientProgrammingSoftwave
 		private void numericUpDown_VoiceEncrypt_Leave(object sender, EventArgs e)
 		{
 			// An empty NumericUpDown keeps its old Value, so it is set to 0 before being stored.
-			if (string.IsNullOrEmpty(((UpDownBase)numericUpDown_VoiceEncrypt).Text))
+			if (string.IsNullOrEmpty(numericUpDown_VoiceEncrypt.Text))
 			{
 				numericUpDown_VoiceEncrypt.Value = 0M;
 			}

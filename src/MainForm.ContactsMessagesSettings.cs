@@ -1,13 +1,8 @@
 using System;
-using System.IO.Ports;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Diagnostics.Eventing.Reader;
 
 namespace ClientProgrammingSoftwave
 {
@@ -21,7 +16,6 @@ namespace ClientProgrammingSoftwave
             // key and leave handlers can read its live text.
             if (e.Control.GetType().BaseType.Name == "TextBox")
             {
-                textBoxControl = new TextBox();
                 textBoxControl = (TextBox)e.Control;
                 e.Control.KeyPress -= dataGridView1_CellKeyPress;
                 e.Control.KeyPress += dataGridView1_CellKeyPress;
@@ -29,7 +23,6 @@ namespace ClientProgrammingSoftwave
 
             if (e.Control.GetType().BaseType.Name == "ComboBox")
             {
-                comboBoxControl = new ComboBox();
                 comboBoxControl = (ComboBox)e.Control;
             }
             // This marks that an edit is in progress, so the leave and end-edit handlers only act
@@ -54,11 +47,11 @@ namespace ClientProgrammingSoftwave
                     else
                     {
                         // At or over the limit a key is taken only when it replaces a selection at
-                        // least as wide, in bytes, as the new character. Backspace ((char)8) is
-                        // always let through.
+                        // least as wide, in bytes, as the new character. Backspace is always
+                        // let through.
                         if (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.Text) >= LINKMAN_NAME)
                         {
-                            if (e.KeyChar != (char)8)
+                            if (e.KeyChar != '\b')
                             {
                                 if ((Encoding.GetEncoding("GBK").GetByteCount(e.KeyChar.ToString()) == 2) && (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.SelectedText) < 2))
                                 {
@@ -76,14 +69,14 @@ namespace ClientProgrammingSoftwave
                     break;
                 case 2:
                     // IDs take digits only, with backspace allowed.
-                    if (!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)8)
+                    if (!Char.IsNumber(e.KeyChar) && e.KeyChar != '\b')
                     {
                         e.Handled = true;
                     }
 
                     // The highest ID allowed, 16776415, has 8 digits, so input stops at 8
                     // characters unless selected text is being replaced.
-                    if (textBoxControl.Text.Length >= 8 && e.KeyChar != (char)8)
+                    if (textBoxControl.Text.Length >= 8 && e.KeyChar != '\b')
                     {
                         if (textBoxControl.SelectedText == "")
                         {
@@ -231,7 +224,7 @@ namespace ClientProgrammingSoftwave
                         {
                             // The duplicate check gets the row's call type along with the new ID,
                             // so the same number is judged against contacts of that type.
-                            if (ID_Compare(dtLinkman, dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), Convert.ToInt32(ID)) == false)
+                            if (ID_Compare(dtLinkman, dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), ID) == false)
                             {
                                 // Group list members are stored by ID, so a group contact's new ID
                                 // is copied into every receive group list that holds the old one.
@@ -395,7 +388,7 @@ namespace ClientProgrammingSoftwave
 
                         if (textBoxControl.Text != Convert.ToString(dtLinkman.Rows[e.RowIndex][e.ColumnIndex]))
                         {
-                            if (ID_Compare(dtLinkman, dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), Convert.ToInt32(ID)) == false)
+                            if (ID_Compare(dtLinkman, dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), ID) == false)
                             {
                                 if (dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString() == "Group Call") // 修改 grouplist id
                                 {
@@ -494,7 +487,6 @@ namespace ClientProgrammingSoftwave
         {
             if (e.Control.GetType().BaseType.Name == "TextBox")
             {
-                textBoxControl = new TextBox();
                 textBoxControl = (TextBox)e.Control;
                 e.Control.KeyPress -= dataGridView2_CellKeyPress;
                 e.Control.KeyPress += dataGridView2_CellKeyPress;
@@ -516,7 +508,7 @@ namespace ClientProgrammingSoftwave
             {
                 if (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.Text) >= WELCOMEWORDS_SIZE)
                 {
-                    if (e.KeyChar != (char)8)
+                    if (e.KeyChar != '\b')
                     {
                         if ((Encoding.GetEncoding("GBK").GetByteCount(e.KeyChar.ToString()) == 2) && (Encoding.GetEncoding("GBK").GetByteCount(textBoxControl.SelectedText) < 2))
                         {
@@ -573,11 +565,11 @@ namespace ClientProgrammingSoftwave
         private void textBox_LocalID_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Local ID takes the same 8-digit, digits-only input as contact IDs.
-            if (!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)8)
+            if (!Char.IsNumber(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
-            if (textBox_LocalID.Text.Length >= 8 && e.KeyChar != (char)8)
+            if (textBox_LocalID.Text.Length >= 8 && e.KeyChar != '\b')
             {
                 if (textBox_LocalID.SelectedText == "")
                 {

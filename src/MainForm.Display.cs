@@ -208,7 +208,7 @@ namespace ClientProgrammingSoftwave
 						continue;
 					idTemp = Convert.ToInt32(dgv.Rows[x].Cells[2].Value);
 					if (idTemp == id)
-						return true;;
+						return true;
 				}
 				else
 					continue;
@@ -233,7 +233,7 @@ namespace ClientProgrammingSoftwave
 						continue;
 					idTemp = Convert.ToInt32(dt.Rows[x][2]);
 					if (idTemp == id)
-						return true;;
+						return true;
 				}
 				else
 					continue;
@@ -592,17 +592,17 @@ namespace ClientProgrammingSoftwave
 			// items only.
 			if (NonstandardSubFreqEnable)
 			{
-				comboBox_Rx_CTCSS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
-				comboBox_Rx_DCS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
-				comboBox_Tx_CTCSS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
-				comboBox_Tx_DCS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
+				comboBox_Rx_CTCSS.DropDownStyle = ComboBoxStyle.DropDown;
+				comboBox_Rx_DCS.DropDownStyle = ComboBoxStyle.DropDown;
+				comboBox_Tx_CTCSS.DropDownStyle = ComboBoxStyle.DropDown;
+				comboBox_Tx_DCS.DropDownStyle = ComboBoxStyle.DropDown;
 			}
 			else
 			{
-				comboBox_Rx_CTCSS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				comboBox_Rx_DCS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				comboBox_Tx_CTCSS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				comboBox_Tx_DCS.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+				comboBox_Rx_CTCSS.DropDownStyle = ComboBoxStyle.DropDownList;
+				comboBox_Rx_DCS.DropDownStyle = ComboBoxStyle.DropDownList;
+				comboBox_Tx_CTCSS.DropDownStyle = ComboBoxStyle.DropDownList;
+				comboBox_Tx_DCS.DropDownStyle = ComboBoxStyle.DropDownList;
 			}
 			
 			treeView1.Nodes[0].Text = Convert.ToString(dtDeviceInfo.Rows[0]["DeviceType"]);

@@ -458,15 +458,15 @@ namespace ClientProgrammingSoftwave
                     listLineData.Add(data);
 
                     // 写入信道区-信道个数集
-                    data = (zoneNum).ToString() + ",";
+                    data = zoneNum.ToString() + ",";
                     for (int i = 0; i < ZONE_SIZE_MAX; i++)
                     {
-                        data = data + (channelNum[i]).ToString() + ",";
+                        data = data + channelNum[i].ToString() + ",";
                     }
-                    data = data + (dtLinkman.Rows.Count).ToString() + ",";
-                    data = data + (listRxGroupListName.Count).ToString() + ",";
-                    data = data + (dt_SMS.Rows.Count).ToString() + ",";
-                    data = data + (listScanListName.Count).ToString();
+                    data = data + dtLinkman.Rows.Count.ToString() + ",";
+                    data = data + listRxGroupListName.Count.ToString() + ",";
+                    data = data + dt_SMS.Rows.Count.ToString() + ",";
+                    data = data + listScanListName.Count.ToString();
                     listLineData.Add(data);
 
                     // 写入基本数据

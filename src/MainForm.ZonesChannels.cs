@@ -588,13 +588,13 @@ namespace ClientProgrammingSoftwave
 
         private void textBox_RxFreq_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits, backspace (8) and '.' (46) get through, and a second '.' is refused.
-            if (!((char.IsNumber(e.KeyChar)) || (e.KeyChar == (char)8) || (e.KeyChar == (char)46)))
+            // Only digits, backspace and '.' get through, and a second '.' is refused.
+            if (!((char.IsNumber(e.KeyChar)) || (e.KeyChar == '\b') || (e.KeyChar == '.')))
             {
                 e.Handled = true;
             }
 
-            if ((e.KeyChar == (char)46) && (((TextBox)sender).Text.IndexOf('.') != -1))
+            if ((e.KeyChar == '.') && (((TextBox)sender).Text.IndexOf('.') != -1))
             {
                 e.Handled = true;
             }
@@ -643,12 +643,12 @@ namespace ClientProgrammingSoftwave
         private void textBox_TxFreq_KeyPress(object sender, KeyPressEventArgs e)
         {
 
-            if (!((char.IsNumber(e.KeyChar)) || (e.KeyChar == (char)8) || (e.KeyChar == (char)46)))
+            if (!((char.IsNumber(e.KeyChar)) || (e.KeyChar == '\b') || (e.KeyChar == '.')))
             {
                 e.Handled = true;
             }
 
-            if ((e.KeyChar == (char)46) && (((TextBox)sender).Text.IndexOf('.') != -1))
+            if ((e.KeyChar == '.') && (((TextBox)sender).Text.IndexOf('.') != -1))
             {
                 e.Handled = true;
             }
