@@ -431,7 +431,7 @@ namespace ClientProgrammingSoftwave
 			// Names are capped at 16 GBK bytes, where ASCII counts 1 and Chinese characters count
 			// 2. At 15 bytes a two-byte character would reach 17, so it is refused unless the
 			// selection it replaces has at least one byte.
-			if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) == 15)
+			if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) == INPUT_MAX_LENGTH_SIZE - 1)
 			{
 				if (Encoding.GetEncoding("GBK").GetByteCount(e.KeyChar.ToString()) != 2 || Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.SelectedText) >= 1)
 				{
@@ -443,7 +443,7 @@ namespace ClientProgrammingSoftwave
 			{
 				// At 16 bytes or more, only backspace passes freely. A two-byte character needs at
 				// least 2 selected bytes to replace, and a one-byte character needs at least 1.
-				if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) < 16 || e.KeyChar == '\b')
+				if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) < INPUT_MAX_LENGTH_SIZE || e.KeyChar == '\b')
 				{
 					return;
 				}
@@ -476,7 +476,7 @@ namespace ClientProgrammingSoftwave
 			}
 			// KeyPress only filters typed characters, so the 16-byte limit is checked again here,
 			// restoring the stored name when it is exceeded.
-			if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) > 16)
+			if (Encoding.GetEncoding("GBK").GetByteCount(textBox_RxGroupListName.Text) > INPUT_MAX_LENGTH_SIZE)
 			{
 				textBox_RxGroupListName.Text = listRxGroupListName[currentRxGroupList];
 				MessageBox.Show("Input length out of range!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -216,7 +216,7 @@ namespace ClientProgrammingSoftwave
                     {
                         if (i < Convert.ToInt32(line2Data[0]))
                         {
-                            if (Convert.ToInt32(line2Data[1 + i]) < 1 || Convert.ToInt32(line2Data[1 + i]) > 16)
+                            if (Convert.ToInt32(line2Data[1 + i]) < 1 || Convert.ToInt32(line2Data[1 + i]) > CHANNEL_SIZE)
                             {
                                 MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
@@ -243,7 +243,7 @@ namespace ClientProgrammingSoftwave
                         return;
                     }
 
-                    if (Convert.ToInt32(line2Data[68]) < 1 || Convert.ToInt32(line2Data[68]) > 8)
+                    if (Convert.ToInt32(line2Data[68]) < 1 || Convert.ToInt32(line2Data[68]) > SCAN_LIST_SIZE)
                     {
                         MessageBox.Show("Error Opening File!", "Alert", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;

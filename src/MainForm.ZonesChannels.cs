@@ -217,14 +217,14 @@ namespace ClientProgrammingSoftwave
                                 // A zone holds at most 16 channels. As with zones, fewer than 16
                                 // in use means one of "Channel 1" to "Channel 16" is free for the
                                 // loop below.
-                                if (channelNum[currentZone] < 16)
+                                if (channelNum[currentZone] < CHANNEL_SIZE)
                                     channelNum[currentZone]++;
                                 else
                                     return;
 
                                 string tnName = "";
 
-                                for (int i = 1; i <= 16; i++)
+                                for (int i = 1; i <= CHANNEL_SIZE; i++)
                                 {
                                     tnName = "Channel " + i.ToString();
                                     if (false == stringCompare(listChannelName[currentZone], tnName))
@@ -437,7 +437,7 @@ namespace ClientProgrammingSoftwave
             // Names are limited to 16 bytes in GBK, where an ASCII character takes one byte and a
             // Chinese character two. At 15 bytes a two-byte key would make 17, so it is refused
             // unless it replaces a selection.
-            if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) == 15)      //Text length = 15
+            if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) == INPUT_MAX_LENGTH_SIZE - 1)      //Text length = 15
             {
                 if (Encoding.GetEncoding("GBK").GetByteCount(e.KeyChar.ToString()) == 2)    //Keychar length = 2
                 {
@@ -447,7 +447,7 @@ namespace ClientProgrammingSoftwave
                     }
                 }
             }
-            else if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) >= 16)    //Text length >= 16
+            else if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) >= INPUT_MAX_LENGTH_SIZE)    //Text length >= 16
             {
                 if (e.KeyChar != 8)                                                         //Key is not backspace
                 {
@@ -482,7 +482,7 @@ namespace ClientProgrammingSoftwave
             {
                 // Pasted text never passes through KeyPress, so the 16-byte limit is checked again
                 // here. A longer name reverts to the stored one.
-                if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) > 16)
+                if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ZoneName.Text) > INPUT_MAX_LENGTH_SIZE)
                 {
                     textBox_ZoneName.Text = listZoneName[currentZone];
                     MessageBox.Show("Input length out of range!", "Alert",
@@ -516,7 +516,7 @@ namespace ClientProgrammingSoftwave
         /// </summary>
         private void textBox_ChannelName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) == 15)      //Text length = 15
+            if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) == INPUT_MAX_LENGTH_SIZE - 1)      //Text length = 15
             {
                 if (Encoding.GetEncoding("GBK").GetByteCount(e.KeyChar.ToString()) == 2)    //Keychar length = 2
                 {
@@ -526,7 +526,7 @@ namespace ClientProgrammingSoftwave
                     }
                 }
             }
-            else if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) >= 16)    //Text length >= 16
+            else if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) >= INPUT_MAX_LENGTH_SIZE)    //Text length >= 16
             {
                 if (e.KeyChar != 8)                                                         //Key is not backspace
                 {
@@ -557,7 +557,7 @@ namespace ClientProgrammingSoftwave
         {
             if (focusText != textBox_ChannelName.Text)
             {
-                if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) > 16)
+                if (Encoding.GetEncoding("GBK").GetByteCount(textBox_ChannelName.Text) > INPUT_MAX_LENGTH_SIZE)
                 {
                     textBox_ChannelName.Text = listChannelName[currentZone][currentChannel];
                     MessageBox.Show("Input length out of range!", "Alert",
