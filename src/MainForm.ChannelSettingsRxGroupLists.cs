@@ -256,17 +256,17 @@ namespace ClientProgrammingSoftwave
 
 		private void rxGroupListAdd()
 		{
-			foreach (TreeNode item in treeView1.Nodes)
+			foreach (TreeNode root in treeView1.Nodes)
 			{
-				foreach (TreeNode node in item.Nodes)
+				foreach (TreeNode node in root.Nodes)
 				{
-					if (!(node.Text == "Digit Info"))
+					if (node.Text != "Digit Info")
 					{
 						continue;
 					}
-					foreach (TreeNode node2 in node.Nodes)
+					foreach (TreeNode rxGroupNode in node.Nodes)
 					{
-						if (node2.Text == "RX Group")
+						if (rxGroupNode.Text == "RX Group")
 						{
 							if (listRxGroupListName.Count >= RX_GROUP_LIST_SIZE)
 							{
@@ -292,18 +292,18 @@ namespace ClientProgrammingSoftwave
 								}
 								break;
 							}
-							TreeNode treeNode = new TreeNode(text);
-							node2.Nodes.Add(treeNode);
-							textBox_RxGroupListName.Text = treeNode.Text;
-							listRxGroupListName.Add(treeNode.Text);
+							TreeNode listNode = new TreeNode(text);
+							rxGroupNode.Nodes.Add(listNode);
+							textBox_RxGroupListName.Text = listNode.Text;
+							listRxGroupListName.Add(listNode.Text);
 							// The tree children, listRxGroupListName and listRxGroupListMember are
 							// all appended together, so one index addresses the same list in each.
-							currentRxGroupList = treeNode.Index;
+							currentRxGroupList = listNode.Index;
 							comboBox_RxGroupList.Items.Add(listRxGroupListName[currentRxGroupList]);
-							List<int> item2 = new List<int>();
+							List<int> members = new List<int>();
 							// Every group list has a member list at the same index, starting
 							// empty.
-							listRxGroupListMember.Add(item2);
+							listRxGroupListMember.Add(members);
 							listViewRxGroupListInit();
 							return;
 						}
@@ -314,31 +314,31 @@ namespace ClientProgrammingSoftwave
 
 		private void rxGroupListDelete()
 		{
-			foreach (TreeNode item in treeView1.Nodes)
+			foreach (TreeNode root in treeView1.Nodes)
 			{
-				foreach (TreeNode node in item.Nodes)
+				foreach (TreeNode node in root.Nodes)
 				{
-					if (!(node.Text == "Digit Info"))
+					if (node.Text != "Digit Info")
 					{
 						continue;
 					}
-					foreach (TreeNode node2 in node.Nodes)
+					foreach (TreeNode rxGroupNode in node.Nodes)
 					{
-						if (!(node2.Text == "RX Group"))
+						if (rxGroupNode.Text != "RX Group")
 						{
 							continue;
 						}
-						foreach (TreeNode node3 in node2.Nodes)
+						foreach (TreeNode listNode in rxGroupNode.Nodes)
 						{
-							if (node3.Text == textBox_RxGroupListName.Text)
+							if (listNode.Text == textBox_RxGroupListName.Text)
 							{
 								// At least one group list is always kept.
 								if (listRxGroupListName.Count <= 1)
 								{
 									return;
 								}
-								listRxGroupListName.RemoveAt(node3.Index);
-								currentRxGroupList = node3.Index;
+								listRxGroupListName.RemoveAt(listNode.Index);
+								currentRxGroupList = listNode.Index;
 								// When the last list was removed, the index steps back one so it
 								// stays in range.
 								if (currentRxGroupList == listRxGroupListName.Count)
@@ -348,17 +348,17 @@ namespace ClientProgrammingSoftwave
 								textBox_RxGroupListName.Text = listRxGroupListName[currentRxGroupList];
 								// If the combo box shows the list being deleted, it is moved to
 								// entry 0 before that item is removed.
-								if (comboBox_RxGroupList.SelectedIndex == node3.Index + 1)
+								if (comboBox_RxGroupList.SelectedIndex == listNode.Index + 1)
 								{
 									comboBox_RxGroupList.SelectedIndex = 0;
 								}
-								comboBox_RxGroupList.Items.RemoveAt(node3.Index + 1);
-								listRxGroupListMember.RemoveAt(node3.Index);
+								comboBox_RxGroupList.Items.RemoveAt(listNode.Index + 1);
+								listRxGroupListMember.RemoveAt(listNode.Index);
 								listViewRxGroupListInit();
 								// Returning right after the removal ends the foreach, so the
 								// changed node collection is never enumerated further.
 								// The node goes last: under Mono a removed node no longer reports its old Index.
-								node2.Nodes.RemoveAt(node3.Index);
+								rxGroupNode.Nodes.RemoveAt(listNode.Index);
 								return;
 							}
 						}
@@ -470,7 +470,7 @@ namespace ClientProgrammingSoftwave
 		{
 			// An unchanged name returns early. Otherwise stringCompare would find the list's own
 			// name and report it as a duplicate.
-			if (!(focusText != textBox_RxGroupListName.Text))
+			if (focusText == textBox_RxGroupListName.Text)
 			{
 				return;
 			}
@@ -486,11 +486,11 @@ namespace ClientProgrammingSoftwave
 			{
 				// This fixed tree path is the RX Group node that tab 4 selects. Its child index
 				// matches currentRxGroupList.
-				TreeNode treeNode = treeView1.Nodes[0];
-				TreeNode treeNode2 = treeNode.Nodes[3];
-				TreeNode treeNode3 = treeNode2.Nodes[1];
-				TreeNode treeNode4 = treeNode3.Nodes[currentRxGroupList];
-				treeNode4.Text = textBox_RxGroupListName.Text;
+				TreeNode root = treeView1.Nodes[0];
+				TreeNode digitInfoNode = root.Nodes[3];
+				TreeNode rxGroupNode = digitInfoNode.Nodes[1];
+				TreeNode listNode = rxGroupNode.Nodes[currentRxGroupList];
+				listNode.Text = textBox_RxGroupListName.Text;
 				listRxGroupListName[currentRxGroupList] = textBox_RxGroupListName.Text;
 				// The combo box holds one leading entry before the group lists, so list i is item
 				// i+1. A channel's RxGroupList value of 0 means that leading entry.
@@ -541,10 +541,10 @@ namespace ClientProgrammingSoftwave
 				selectedItem.BackColor = SystemColors.MenuHighlight;
 				selectedItem.ForeColor = Color.White;
 			}
-			int num = lv.Items.IndexOf(lv.FocusedItem);
-			if (num >= 0 && num < lv.Items.Count)
+			int focusedIndex = lv.Items.IndexOf(lv.FocusedItem);
+			if (focusedIndex >= 0 && focusedIndex < lv.Items.Count)
 			{
-				selectedIndex = num;
+				selectedIndex = focusedIndex;
 			}
 		}
 
@@ -560,10 +560,10 @@ namespace ClientProgrammingSoftwave
 					lv.FocusedItem.Selected = true;
 				}
 			}
-			int num = lv.Items.IndexOf(lv.FocusedItem);
-			if (num >= 0 && num < lv.Items.Count)
+			int focusedIndex = lv.Items.IndexOf(lv.FocusedItem);
+			if (focusedIndex >= 0 && focusedIndex < lv.Items.Count)
 			{
-				selectedIndex = num;
+				selectedIndex = focusedIndex;
 			}
 		}
 
@@ -584,10 +584,10 @@ namespace ClientProgrammingSoftwave
 				// The count is taken after the usable list is rebuilt. If the old index now equals
 				// that count, it steps back. With 5 usable at index 4, 4 remain and index 3 is
 				// selected.
-				int num = listViewRxGroupListUsableMemberInit(listView_RxGroupListUsableMember, listRxGroupListMember, currentRxGroupList);
-				if (num > 0)
+				int usableCount = listViewRxGroupListUsableMemberInit(listView_RxGroupListUsableMember, listRxGroupListMember, currentRxGroupList);
+				if (usableCount > 0)
 				{
-					if (listView_RxGroupListUsableMemberSelectedIndex == num)
+					if (listView_RxGroupListUsableMemberSelectedIndex == usableCount)
 					{
 						listView_RxGroupListUsableMemberSelectedIndex--;
 					}
@@ -605,7 +605,7 @@ namespace ClientProgrammingSoftwave
 			}
 			// The ID is read before removal so it can be found and highlighted in the rebuilt
 			// usable list.
-			int item = listRxGroupListMember[currentRxGroupList][listView_RxGroupListMemberSelectedIndex];
+			int memberId = listRxGroupListMember[currentRxGroupList][listView_RxGroupListMemberSelectedIndex];
 			listRxGroupListMember[currentRxGroupList].RemoveAt(listView_RxGroupListMemberSelectedIndex);
 			listViewRxGroupListMemberInit(listView_RxGroupListMember, listRxGroupListMember, currentRxGroupList);
 			if (listView_RxGroupListMember.Items.Count > 0)
@@ -617,10 +617,10 @@ namespace ClientProgrammingSoftwave
 				listView_RxGroupListMember.Items[listView_RxGroupListMemberSelectedIndex].Selected = true;
 				listView_RxGroupListMember.Items[listView_RxGroupListMemberSelectedIndex].EnsureVisible();
 			}
-			int num = listViewRxGroupListUsableMemberInit(listView_RxGroupListUsableMember, listRxGroupListMember, currentRxGroupList);
-			listView_RxGroupListUsableMemberSelectedIndex = findHighlightIndex(listRxGroupListMember, currentRxGroupList, item);
+			int usableCount = listViewRxGroupListUsableMemberInit(listView_RxGroupListUsableMember, listRxGroupListMember, currentRxGroupList);
+			listView_RxGroupListUsableMemberSelectedIndex = findHighlightIndex(listRxGroupListMember, currentRxGroupList, memberId);
 			// If the removed ID is not found, selection falls back to the first usable item.
-			if (listView_RxGroupListUsableMemberSelectedIndex < 0 || listView_RxGroupListUsableMemberSelectedIndex >= num)
+			if (listView_RxGroupListUsableMemberSelectedIndex < 0 || listView_RxGroupListUsableMemberSelectedIndex >= usableCount)
 			{
 				listView_RxGroupListUsableMemberSelectedIndex = 0;
 			}
