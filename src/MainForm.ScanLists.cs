@@ -213,10 +213,10 @@ namespace ClientProgrammingSoftwave
 			listView_ScanListMember.Items[listView_ScanListMemberSelectedIndex].EnsureVisible();
 			// As on tab 4, the usable selection stays at the same position, or steps back one when
 			// the last item was taken.
-			int num = listViewScanListUsableMemberInit(listView_ScanListUsableMember, listScanListMember, currentScanList);
-			if (num > 0)
+			int usableCount = listViewScanListUsableMemberInit(listView_ScanListUsableMember, listScanListMember, currentScanList);
+			if (usableCount > 0)
 			{
-				if (listView_ScanListUsableMemberSelectedIndex == num)
+				if (listView_ScanListUsableMemberSelectedIndex == usableCount)
 					listView_ScanListUsableMemberSelectedIndex--;
 				listView_ScanListUsableMember.Items[listView_ScanListUsableMemberSelectedIndex].Selected = true;
 				listView_ScanListUsableMember.Items[listView_ScanListUsableMemberSelectedIndex].EnsureVisible();
